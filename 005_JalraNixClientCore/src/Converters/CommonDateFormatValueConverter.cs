@@ -1,0 +1,15 @@
+using System;
+using System.Globalization;
+using Cirrious.CrossCore.Converters;
+
+namespace JalraNix.Client.Core.Converters
+{
+	public class CommonDateFormatValueConverter : MvxValueConverter<DateTime, string>
+	{
+		protected override string Convert(DateTime value, Type targetType, object parameter, CultureInfo culture)
+		{
+			var result = value.ToString("MMMM dd, yyyy");
+			return result;
+		}
+	}
+}

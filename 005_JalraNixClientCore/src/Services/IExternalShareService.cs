@@ -1,0 +1,7 @@
+namespace JalraNix.Client.Core.Services
+{
+    public interface IExternalShareService
+    {
+        void ShareDocument(string subject, string htmlMessage, string plainMessage, string docUrl);
+    }
+}

@@ -1,0 +1,7 @@
+namespace JalraNix.Client.Core.Services
+{
+    public interface IResourceLoaderService
+    {
+        string GetString(string name);
+    }
+}

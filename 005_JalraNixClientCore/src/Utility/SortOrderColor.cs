@@ -1,0 +1,10 @@
+namespace JalraNix.Client.Core.Utility
+{
+    public enum SortOrderColor
+    {
+        Pink,
+        Orange,
+        Red,
+        Olive
+    }
+}

@@ -1,0 +1,7 @@
+using System;
+using System.Threading;
+
+namespace JalraNix.Client.Core.ViewModels
+{
+    internal delegate void TimerCallback(Object state);
+}
