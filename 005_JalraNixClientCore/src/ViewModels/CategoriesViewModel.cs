@@ -53,8 +53,8 @@ namespace JalraNix.Client.Core.ViewModels
 			{
 				ShowViewModel<DocumentListViewModel>(new
 					{
-						categoryId = category.Id,
-						key = "category"
+						id = category.Id,
+						from = "category"
 					});
 			}
 			else if(category.Type.Equals("DateWise"))

@@ -64,7 +64,7 @@ namespace JalraNix.Client.Core.ViewModels
         {
             // Opening from this list always passes needRefresh = true; search results open the
             // document without it.
-            ShowViewModel<DocumentViewModel>(new { documentId = item.Id, needRefresh = true });
+            ShowViewModel<DocumentViewModel>(new { id = item.Id, needRefresh = true });
         }
     }
 }

@@ -52,13 +52,13 @@ namespace JalraNix.Client.Core.ViewModels
 			{
 				ShowViewModel<DocumentListViewModel>(new
 					{
-						categoryId = document.Id,
-						key = "latest"
+						id = document.Id,
+						from = "latest"
 					});
 			}
 			else
 				ShowViewModel<DocumentViewModel> (new {
-					documentId = document.Id,
+					id = document.Id,
 					restore = true,
 					isReadOnly = false
 				});

@@ -55,13 +55,13 @@ namespace JalraNix.Client.Core.ViewModels
 		}
 
 		/// <summary>
-		/// Passes only documentId. LatestDocumentsViewModel also passes restore and isReadOnly and
+		/// Passes only id. LatestDocumentsViewModel also passes restore and isReadOnly and
 		/// routes Windows Store to a list, so a tap here opens the document view on every platform.
 		/// </summary>
 		private void NavigateToDocument(DocumentListItem document)
 		{
 			ShowViewModel<DocumentViewModel> (new {
-				documentId = document.Id
+				id = document.Id
 			});
 		}
     }

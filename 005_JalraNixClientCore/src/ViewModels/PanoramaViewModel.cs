@@ -130,10 +130,10 @@ namespace JalraNix.Client.Core.ViewModels
 
         void DoSearchPassthrough(string SearchTerm)
         {
-            // The anonymous member name "q" becomes the navigation parameter key, so it must match
+            // The anonymous member name "term" becomes the navigation parameter key, so it must match
             // the parameter name SearchViewModel expects. A null or empty term is passed on
             // unchanged.
-            ShowViewModel<SearchViewModel>(new { q = SearchTerm });
+            ShowViewModel<SearchViewModel>(new { term = SearchTerm });
         }
 
 

@@ -246,7 +246,7 @@ namespace JalraNix.Client.Core.ViewModels
 
         private void NavigateToDocument(SearchResultListItem document)
         {
-            ShowViewModel<DocumentViewModel>(new { documentId = document.Id });
+            ShowViewModel<DocumentViewModel>(new { id = document.Id });
         }
 
         MvxCommand<SearchResultListItem> _navigateToDocumentList;
@@ -262,7 +262,7 @@ namespace JalraNix.Client.Core.ViewModels
         private void DoNavigateToDocumentList(SearchResultListItem document)
         {
             // The "search" context tells the document list it was opened from search results.
-            ShowViewModel<DocumentListViewModel>(new { documentId = document.Id, context = "search" });
+            ShowViewModel<DocumentListViewModel>(new { id = document.Id, from = "search" });
         }
     }
 

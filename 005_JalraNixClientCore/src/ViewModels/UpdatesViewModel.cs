@@ -47,7 +47,7 @@ namespace JalraNix.Client.Core.ViewModels
             // The Android menu is rebuilt on the callback's thread, before the main-thread work
             // below.
             var platformService = Mvx.Resolve<IPlatformService>();
-            if(platformService.Platform == JalraNixPlatform.Android)
+            if(platformService.Platform == OS.Droid)
             {
                 var menuViewModel = Mvx.Resolve<MenuViewModel>();
                 menuViewModel.SetupMenuItems();
@@ -117,7 +117,7 @@ namespace JalraNix.Client.Core.ViewModels
             {
                 ShowViewModel<Core.ViewModels.TabsViewModel>();
             }
-            else if(platformService.Platform == JalraNixPlatform.Android)
+            else if(platformService.Platform == OS.Droid)
             {
                 ShowViewModel<Core.ViewModels.MatrixViewModel>();
             }
