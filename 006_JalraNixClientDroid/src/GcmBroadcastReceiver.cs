@@ -4,6 +4,8 @@ using Android.OS;
 
 namespace JalraNix.Client.Droid
 {
+    [BroadcastReceiver(Permission = "com.google.android.c2dm.permission.SEND")]
+    [IntentFilter(new string[] { "com.google.android.c2dm.intent.RECEIVE" }, Categories = new string[] { "@PACKAGE_NAME@" })]
     public class GcmBroadcastReceiver : BroadcastReceiver
     {
         public override void OnReceive(Context context, Intent intent)
