@@ -114,7 +114,8 @@ namespace Cirrious.MvvmCross.Binding.Bindings
 			if (owner == null)
 				return;
 			var property = FindProperty(owner.GetType(), _parts[_parts.Length - 1]);
-			property.SetValue(owner, MvxValueConversion.To(value, property.PropertyType));
+			if (property.CanWrite)
+				property.SetValue(owner, MvxValueConversion.To(value, property.PropertyType));
 		}
 
 		private void Subscribe()
