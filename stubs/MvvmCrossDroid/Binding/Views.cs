@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using Android.Content;
 using Android.Util;
@@ -22,7 +23,7 @@ namespace Cirrious.MvvmCross.Binding.Droid.Views
 		private readonly Context _context;
 		private IEnumerable _itemsSource;
 		private List<object> _items = new List<object>();
-		private readonly Dictionary<View, IMvxBindingContext> _itemContexts = new Dictionary<View, IMvxBindingContext>();
+		private readonly ConditionalWeakTable<View, IMvxBindingContext> _itemContexts = new ConditionalWeakTable<View, IMvxBindingContext>();
 
 		public MvxAdapter(Context context)
 		{
@@ -56,8 +57,8 @@ namespace Cirrious.MvvmCross.Binding.Droid.Views
 		private void Refresh()
 		{
 			_items = _itemsSource == null ? new List<object>() : _itemsSource.Cast<object>().ToList();
-			foreach (var context in _itemContexts.Values)
-				context.ClearAllBindings();
+			foreach (var pair in _itemContexts)
+				pair.Value.ClearAllBindings();
 			_itemContexts.Clear();
 			NotifyDataSetChanged();
 		}
@@ -115,7 +116,7 @@ namespace Cirrious.MvvmCross.Binding.Droid.Views
 			}
 			itemContext = new MvxBindingContext(item);
 			var view = MvxBindingInflater.Inflate(_context, itemContext, templateId, null);
-			_itemContexts[view] = itemContext;
+			_itemContexts.AddOrUpdate(view, itemContext);
 			return view;
 		}
 	}
