@@ -1126,6 +1126,9 @@ namespace JalraNix.Client.Droid {
 			// aapt resource value: 0x7f020078
 			public const int ajax_loader_8 = 2130837624;
 			
+			// aapt resource value: 0x7f0200cb
+			public const int android_notification_icon = 2130837707;
+			
 			// aapt resource value: 0x7f020079
 			public const int arrow_down = 2130837625;
 			
@@ -1351,6 +1354,9 @@ namespace JalraNix.Client.Droid {
 			// aapt resource value: 0x7f0200c3
 			public const int indicator_new = 2130837699;
 			
+			// aapt resource value: 0x7f0200ca
+			public const int menu_icon = 2130837706;
+			
 			// aapt resource value: 0x7f0200c4
 			public const int NotCheck = 2130837700;
 			
@@ -1538,6 +1544,9 @@ namespace JalraNix.Client.Droid {
 			// aapt resource value: 0x7f070014
 			public const int classic = 2131165204;
 			
+			// aapt resource value: 0x7f07006e
+			public const int content_frame = 2131165294;
+			
 			// aapt resource value: 0x7f07004d
 			public const int dialog = 2131165261;
 			
@@ -1628,6 +1637,12 @@ namespace JalraNix.Client.Droid {
 			// aapt resource value: 0x7f07000e
 			public const int match_parent = 2131165198;
 			
+			// aapt resource value: 0x7f070070
+			public const int matrix_countries = 2131165296;
+			
+			// aapt resource value: 0x7f070071
+			public const int matrix_questions = 2131165297;
+			
 			// aapt resource value: 0x7f070069
 			public const int menu_frame = 2131165289;
 			
@@ -1663,6 +1678,9 @@ namespace JalraNix.Client.Droid {
 			
 			// aapt resource value: 0x7f070064
 			public const int searchTermResultLayout = 2131165284;
+			
+			// aapt resource value: 0x7f07006f
+			public const int search_src_text = 2131165295;
 			
 			// aapt resource value: 0x7f070067
 			public const int search_sub = 2131165287;

@@ -44,7 +44,7 @@ namespace JalraNix.Client.Droid.Base
 		protected SlidingMenu mMenu;
 
 		protected BaseActivity() {
-			this.mLayoutResId = Resource.Layout.MainView;
+			this.mLayoutResId = Resource.Layout.Main;
 			this.mIsRunning = false;
 
 			// Registered view-model types map to a fragment type and a title label; Show refuses
@@ -225,7 +225,7 @@ namespace JalraNix.Client.Droid.Base
 			// config the SlidingMenu
 			mMenu.TouchModeAbove = SlidingMenu.TouchmodeFullscreen;
 			mMenu.SetShadowWidthRes(Resource.Dimension.shadow_width);
-			mMenu.SetShadowDrawable(Resource.Drawable.sliding_menu_shadow);
+			mMenu.SetShadowDrawable(Resource.Drawable.shadow);
 			mMenu.SetBehindOffsetRes(Resource.Dimension.slidingmenu_offset);
 			mMenu.SetFadeDegree(0.35f);
 
@@ -233,7 +233,7 @@ namespace JalraNix.Client.Droid.Base
 			mMenu.AttachToActivity(this, SlidingMenu.SlidingWindow);
 
 			// provide the SlidingMenu a layout
-			mMenu.SetMenu(Resource.Layout.PrimaryMenu);
+			mMenu.SetMenu(Resource.Layout.menu_frame);
 		}
 
 		private void LoadMenuFragment()
@@ -260,18 +260,18 @@ namespace JalraNix.Client.Droid.Base
 		public bool OnCreateOptionsMenu(Xamarin.ActionbarSherlockBinding.Views.IMenu menu)
 		{            
 			_upMenuItem = menu.Add("Previous");
-			_upMenuItem.SetIcon (Resource.Drawable.ic_up);
+			_upMenuItem.SetIcon (Resource.Drawable.ic_keyboard_arrow_up_black_48dp);
 			// Previous and Next are always shown; Share and Search use 10, which combines the
 			// if-room and collapse-action-view flags.
 			_upMenuItem.SetShowAsAction (2); //<-- (int)ShowAsAction.Always
 			_downMenuItem = menu.Add("Next");
-			_downMenuItem.SetIcon (Resource.Drawable.ic_down);
+			_downMenuItem.SetIcon (Resource.Drawable.ic_keyboard_arrow_down_black_48dp);
 			_downMenuItem.SetShowAsAction (2);
 			_shareMenu = menu.Add ("Share");
-			_shareMenu.SetIcon(Resource.Drawable.ic_action_share);
+			_shareMenu.SetIcon(Resource.Drawable.ic_share_black_48dp);
 			_shareMenu.SetShowAsAction (10);
 			_searchMenu = menu.Add ("Search");
-			_searchMenu.SetIcon(Resource.Drawable.ic_action_search);
+			_searchMenu.SetIcon(Resource.Drawable.ic_search_black_48dp);
 			_searchMenu.SetShowAsAction (10);
 
 			// Item visibility depends on the current view model, so it is set once the items

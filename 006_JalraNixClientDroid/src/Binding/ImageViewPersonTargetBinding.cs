@@ -41,7 +41,7 @@ namespace JalraNix.Client.Droid.Binding
 			// storage.
 			if (fileName == null || fileName.ToString() == "Person.jpg")
             {
-				targ.SetImageResource(Resource.Drawable.person);
+				targ.SetImageResource(Resource.Drawable.Person);
 				return;
 			}
 
@@ -77,7 +77,7 @@ namespace JalraNix.Client.Droid.Binding
 				
                 // A missing file falls back to the placeholder, so the view never keeps a stale
                 // photo.
-                targ.SetImageResource(Resource.Drawable.person);
+                targ.SetImageResource(Resource.Drawable.Person);
 			}
 		}
 

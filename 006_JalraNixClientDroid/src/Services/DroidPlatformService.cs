@@ -8,6 +8,6 @@ namespace JalraNix.Client.Droid.Services
         /// Android uses the slide-out menu, not tabs.
         /// </summary>
         public bool UseTabbedUI { get { return false; } }
-        public OS Platform { get { return OS.Android; } }
+        public OS Platform { get { return OS.Droid; } }
     }
 }

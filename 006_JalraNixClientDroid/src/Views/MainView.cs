@@ -19,7 +19,7 @@ namespace JalraNix.Client.Droid.Views
         {
             // The layout id is set before base.OnCreate, which presumably inflates it, so the
             // order must stay.
-            SetContentViewId(Resource.Layout.view_main_with_toolbar);
+            SetContentViewId(Resource.Layout.Main);
             base.OnCreate(bundle);
 
             var notificationService = Mvx.Resolve<NotificationsService>();

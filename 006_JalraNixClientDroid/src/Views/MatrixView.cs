@@ -2,7 +2,6 @@ using JalraNix.Client.Droid.Base;
 using JalraNix.Client.Core.Entities;
 using JalraNix.Client.Core.ViewModels;
 using JalraNix.Client.Droid.Fragments;
-using JalraNix.Client.Core.ViewModels.DrillDown;
 using JalraNix.Client.Droid.Services;
 using Android.App;
 using Android.OS;
@@ -27,7 +26,7 @@ namespace JalraNix.Client.Droid.Views
         {
             // The layout id is set before base.OnCreate so the base activity has it when it builds
             // the view.
-            SetContentViewId(Resource.Layout.MasterView);
+            SetContentViewId(Resource.Layout.Main);
             base.OnCreate(bundle);
 
             //Register device for push notifications

@@ -14,7 +14,7 @@ namespace JalraNix.Client.Droid.Views
     {
         protected override void OnViewModelSet()
         {
-            SetContentView(Resource.Layout.viewup_update);
+            SetContentView(Resource.Layout.Updates);
             var vm = (UpdatesViewModel) ViewModel;
             vm.CheckForUpdates ();
             // The handler is set after CheckForUpdates starts, so a check that finishes
