@@ -15,7 +15,7 @@ namespace JalraNix.Client.Droid.Fragments
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             var view = base.OnCreateView(inflater, container, savedInstanceState);
-            ((System.ComponentModel.INotifyPropertyChanged)ViewModel).PropertyChanged += OnPropertyChanged;
+            ViewModel.PropertyChanged += OnPropertyChanged;
             // The base view is not returned; the layout is inflated with a null root so bindings
             // attach to the returned view.
             return this.BindingInflate(Resource.Layout.Fragment_Specialists, null);
