@@ -103,4 +103,33 @@ namespace Cirrious.MvvmCross.Droid.Fragging.Fragments
 			base.OnDestroyView();
 		}
 	}
+
+	/// <summary>A dialog fragment whose view model is the data context of what it binding-inflates.</summary>
+	public class MvxDialogFragment : DialogFragment, IMvxBindingContextOwner
+	{
+		public MvxDialogFragment()
+		{
+			BindingContext = new MvxBindingContext();
+		}
+
+		public IMvxBindingContext BindingContext { get; private set; }
+
+		public object DataContext
+		{
+			get { return BindingContext.DataContext; }
+			set { BindingContext.DataContext = value; }
+		}
+
+		public IMvxViewModel ViewModel
+		{
+			get { return DataContext as IMvxViewModel; }
+			set { DataContext = value; }
+		}
+
+		public override void OnDestroyView()
+		{
+			BindingContext.ClearAllBindings();
+			base.OnDestroyView();
+		}
+	}
 }
