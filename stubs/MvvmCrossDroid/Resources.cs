@@ -1,5 +1,7 @@
 // Stand-in for the library Resource classes of MvvmCross 3's Android assemblies (Dialog.Droid,
-// Droid.FullFragging): the app's Resource.UpdateIdValues gives their fields the app's own ids.
+// Droid.FullFragging) and of the Android halves of the plugins the app links (Acr Network and
+// Settings, Refractored Settings, ModernHttpClient): the app's Resource.UpdateIdValues gives their
+// fields the app's own ids.
 
 namespace Cirrious.MvvmCross.Dialog.Droid
 {
@@ -69,6 +71,65 @@ namespace Cirrious.MvvmCross.Droid.FullFragging
 		{
 			public static int ApplicationName;
 			public static int Hello;
+		}
+	}
+}
+
+namespace Acr.MvvmCross.Plugins.Network.Droid
+{
+	public class Resource
+	{
+		public class String
+		{
+			public static int ApplicationName;
+			public static int Hello;
+		}
+	}
+}
+
+namespace Acr.MvvmCross.Plugins.Settings.Droid
+{
+	public class Resource
+	{
+		public class String
+		{
+			public static int ApplicationName;
+			public static int Hello;
+		}
+	}
+}
+
+namespace Acr.Settings
+{
+	public class Resource
+	{
+		public class String
+		{
+			public static int ApplicationName;
+			public static int Hello;
+		}
+	}
+}
+
+namespace Refractored.MvxPlugins.Settings.Droid
+{
+	public class Resource
+	{
+		public class String
+		{
+			public static int ApplicationName;
+			public static int Hello;
+		}
+	}
+}
+
+namespace ModernHttpClient
+{
+	public class Resource
+	{
+		public class String
+		{
+			public static int library_name;
 		}
 	}
 }

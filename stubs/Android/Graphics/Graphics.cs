@@ -43,6 +43,8 @@ namespace Android.Graphics
 			A = (byte) a;
 		}
 
+		public static Color Transparent { get { return new Color (0, 0, 0, 0); } }
+
 		public byte R { get; private set; }
 		public byte G { get; private set; }
 		public byte B { get; private set; }
