@@ -27,12 +27,14 @@ namespace Android.Host
 			if (!names.ContainsKey (id))
 				names [id] = (type, name);
 			ids [(type, name)] = id;
+			// Xamarin.Android lower-cases resource file names for aapt, so "@layout/item_menu" names Item_Menu.
+			ids [(type, name.ToLowerInvariant ())] = id;
 		}
 
 		public int IdOf (string type, string name)
 		{
 			int id;
-			return ids.TryGetValue ((type, name), out id) ? id : 0;
+			return ids.TryGetValue ((type, name), out id) || ids.TryGetValue ((type, name.ToLowerInvariant ()), out id) ? id : 0;
 		}
 
 		public (string type, string name) NameOf (int id)
