@@ -7,12 +7,14 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Android.App;
 using Android.Host;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 using Cirrious.CrossCore;
+using Cirrious.CrossCore.Platform;
 
 namespace JalraNix.Phone
 {
@@ -72,10 +74,20 @@ namespace JalraNix.Phone
 			return null;
 		}
 
-		/// <summary>Runs the main thread until it has been idle for the quiet interval and no service works.</summary>
+		/// <summary>
+		/// Runs the main thread until it has been idle for the quiet interval while no service and no
+		/// background work of the app (MvvmCross async work, Rest requests) runs; at most a minute.
+		/// </summary>
 		public void WaitUntilQuiet(int quietMillis = 0)
 		{
-			Device.RunUntilIdle(quietMillis > 0 ? quietMillis : QuietMillis);
+			var until = DateTime.UtcNow.AddMinutes(1);
+			while (true)
+			{
+				Device.RunUntilIdle(quietMillis > 0 ? quietMillis : QuietMillis);
+				if (!MvxStandInHost.IsBusy || DateTime.UtcNow > until)
+					return;
+				Thread.Sleep(20);
+			}
 		}
 
 		/// <summary>Carries out one command, waits until the app is quiet, and returns the screen.</summary>
@@ -215,7 +227,7 @@ namespace JalraNix.Phone
 				if (dialog != null)
 				{
 					sb.AppendLine("-- dialog --");
-					Render(DialogView(dialog), sb, "  ");
+					Render(Android.Host.Screen.ContentViewOf(dialog), sb, "  ");
 				}
 				else if (sliding != null && sliding.IsMenuShowing)
 				{
@@ -246,13 +258,6 @@ namespace JalraNix.Phone
 				items.Add(item.TitleFormatted + (search != null && item.IsActionViewExpanded ? " [" + search.Query + "]" : ""));
 			}
 			return items.ToArray();
-		}
-
-		/// <summary>The view a dialog shows (read from the stand-in's dialog, which keeps it to itself).</summary>
-		private static View DialogView(Dialog dialog)
-		{
-			var field = typeof(Dialog).GetField("contentView", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-			return (View)field.GetValue(dialog);
 		}
 
 		private int Number(Action<string> tap)

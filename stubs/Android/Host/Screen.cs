@@ -46,6 +46,9 @@ namespace Android.Host
 		/// <summary>The view a dialog shows.</summary>
 		public static View DialogView (Android.App.Dialog dialog) { return dialog.contentView; }
 
+		/// <summary>The view a dialog shows (its SetContentView), or null.</summary>
+		public static View ContentViewOf (Android.App.Dialog dialog) { return dialog.contentView; }
+
 		/// <summary>"drawable/name" for a resource image, "bitmap:source" for a bitmap, null when empty.</summary>
 		public static string ImageOf (ImageView view)
 		{

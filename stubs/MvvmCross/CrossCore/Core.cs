@@ -9,6 +9,7 @@ namespace Cirrious.CrossCore.Core
 		/// <summary>Runs the action on a thread-pool thread; an exception is traced, not rethrown.</summary>
 		public static void BeginAsync(Action action)
 		{
+			Platform.MvxStandInHost.BeginWork();
 			Task.Run(() =>
 			{
 				try
@@ -18,6 +19,10 @@ namespace Cirrious.CrossCore.Core
 				catch (Exception e)
 				{
 					Platform.MvxTrace.TaggedTrace("MvxAsyncDispatcher", "Exception in background work: {0}", e);
+				}
+				finally
+				{
+					Platform.MvxStandInHost.EndWork();
 				}
 			});
 		}

@@ -24,6 +24,24 @@ namespace Cirrious.CrossCore.Platform
 		public static string DataFolder { get; set; }
 		public static string AssetsFolder { get; set; }
 
+		private static int _backgroundWork;
+
+		/// <summary>True while work started through MvxAsyncDispatcher or an async Rest request runs (the phone waits for it).</summary>
+		public static bool IsBusy
+		{
+			get { return System.Threading.Volatile.Read(ref _backgroundWork) > 0; }
+		}
+
+		internal static void BeginWork()
+		{
+			System.Threading.Interlocked.Increment(ref _backgroundWork);
+		}
+
+		internal static void EndWork()
+		{
+			System.Threading.Interlocked.Decrement(ref _backgroundWork);
+		}
+
 		/// <summary>Receives a kind ("email", "web", "call") and its text.</summary>
 		public static Action<string, string> HandOut { get; set; }
 

@@ -7,6 +7,7 @@ using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Cirrious.CrossCore;
+using Cirrious.CrossCore.Platform;
 using Cirrious.CrossCore.Plugins;
 using MvvmCrossUtilities.Plugins.Rest.Request;
 using MvvmCrossUtilities.Plugins.Rest.Response;
@@ -85,12 +86,20 @@ namespace MvvmCrossUtilities.Plugins.Rest
 
 		public void MakeAsyncRequestFor<T>(RestRequest request, Action<RestResponse<T>> success, Action<Exception> error)
 		{
+			MvxStandInHost.BeginWork();
 			SendAsync<T>(request).ContinueWith(task =>
 			{
-				if (task.IsFaulted)
-					error(task.Exception.GetBaseException());
-				else
-					success(task.Result);
+				try
+				{
+					if (task.IsFaulted)
+						error(task.Exception.GetBaseException());
+					else
+						success(task.Result);
+				}
+				finally
+				{
+					MvxStandInHost.EndWork();
+				}
 			});
 		}
 
