@@ -29,7 +29,7 @@ namespace JalraNix.Phone
   action TITLE    tap an action-bar item (Previous, Next, Share, Search)
   menu            open or close the sliding menu
   back            the back key
-  gcm TEXT        push a GCM message with TEXT to the app
+  gcm [TEXT]      push a GCM message with TEXT (or none) to the app
   lowmem          the system runs low on memory
   wait            let background work finish (searches wait 1 s for quiet typing)
   help            this text
@@ -126,7 +126,7 @@ namespace JalraNix.Phone
 					Device.PressBack();
 					break;
 				case "gcm":
-					Device.DeliverGcmMessage(new Dictionary<string, string> { { "msg", rest } });
+					Device.DeliverGcmMessage(rest.Length == 0 ? new Dictionary<string, string>() : new Dictionary<string, string> { { "msg", rest } });
 					break;
 				case "lowmem":
 					Device.LowMemory();
@@ -239,7 +239,7 @@ namespace JalraNix.Phone
 			}
 			var events = Device.Events;
 			foreach (var e in events.Skip(_eventsShown))
-				if (e.StartsWith("toast:") || e.StartsWith("notification") || e.StartsWith("intent sent out:"))
+				if (e.StartsWith("toast:") || e.StartsWith("notification") || e.StartsWith("intent sent out:") || e.StartsWith("wakelock"))
 					sb.AppendLine("* " + e);
 			_eventsShown = events.Count;
 			return sb.ToString().TrimEnd();

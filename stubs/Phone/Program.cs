@@ -34,6 +34,7 @@ namespace JalraNix.Phone
 			Console.WriteLine(phone.Screen());
 			Console.WriteLine("(type help for the commands)");
 			string line;
+			Console.Write("> ");
 			while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
 			{
 				try
@@ -45,6 +46,7 @@ namespace JalraNix.Phone
 					Console.WriteLine("the app crashed: " + e);
 				}
 				Console.WriteLine();
+				Console.Write("> ");
 			}
 			return 0;
 		}
