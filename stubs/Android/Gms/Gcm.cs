@@ -1,5 +1,5 @@
 // Stand-in for Google Play services' Android.Gms.Gcm.GoogleCloudMessaging: Register gives this phone's
-// registration id for the sender ids (the same on every call) and records it; GetMessageType reads a
+// registration id for the sender ids on this machine (the same on every call) and records it; GetMessageType reads a
 // received intent as Play services do. Android.Host.Device.DeliverGcmMessage plays a pushed message.
 using System.Collections.Generic;
 using Android.Content;
@@ -29,7 +29,7 @@ namespace Android.Gms.Gcm
 				throw new Java.IO.IOException ("MAIN_THREAD");
 			if (senderIds == null || senderIds.Length == 0 || System.Array.Exists (senderIds, string.IsNullOrEmpty))
 				throw new Java.IO.IOException ("INVALID_SENDER");
-			var id = "gcm-" + string.Join (",", senderIds) + "-" + Android.Host.Device.PackageName;
+			var id = "gcm-" + string.Join (",", senderIds) + "-" + System.Environment.MachineName;
 			lock (registrations)
 				registrations.Add (id);
 			return id;

@@ -1,19 +1,13 @@
 using System.Linq;
 using Android.Gms.Analytics;
 using JalraNix.Client.Droid.Services;
-using JalraNix.Tests.Core;
 using Xunit;
 
 namespace JalraNix.Tests.Droid
 {
-	/// <summary>The app's analytics service as Setup joins it to Core.</summary>
-	[Collection("Core")]
+	/// <summary>The app's analytics service, the one Setup registers for Core, on the app's tracker.</summary>
 	public class AnalyticsTests
 	{
-		public AnalyticsTests(CoreApp app)
-		{
-		}
-
 		[Fact]
 		public void PagesAndEvents_ReachTheTracker()
 		{
