@@ -13,7 +13,6 @@ using Android.Host;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
-using Cirrious.CrossCore;
 using Cirrious.CrossCore.Platform;
 
 namespace JalraNix.Phone
@@ -55,7 +54,6 @@ namespace JalraNix.Phone
 		{
 			if (fresh && Directory.Exists(dataFolder))
 				Directory.Delete(dataFolder, true);
-			Mvx.ClearAll();
 			Device.Start(typeof(JalraNix.Client.Droid.Resource), Path.GetFullPath(appFolder), Path.GetFullPath(dataFolder));
 			var phone = new Phone();
 			phone.WaitUntilQuiet();

@@ -81,12 +81,6 @@ namespace Cirrious.CrossCore
 			throw new InvalidOperationException("Failed to construct " + type.FullName);
 		}
 
-		/// <summary>Forgets every registration (a new app start).</summary>
-		public static void ClearAll()
-		{
-			lock (Lock) Factories.Clear();
-		}
-
 		private static bool TryResolve(Type type, out object resolved)
 		{
 			Func<object> factory;

@@ -122,7 +122,7 @@ namespace Cirrious.MvvmCross.Droid.Platform
 		}
 	}
 
-	/// <summary>Finds the app's Setup class and runs it once while its registrations stand (once per process).</summary>
+	/// <summary>Finds the app's Setup class and runs it once per process.</summary>
 	public static class MvxAndroidSetupSingleton
 	{
 		private static readonly object Lock = new object();
