@@ -98,9 +98,10 @@ namespace JalraNix.Client.Core.Managers
                             },
                             (exception) =>
                             {
-                                // This rethrow happens inside the callback, not inside the
-                                // surrounding try, so the catch below does not see it.
-                                throw exception;
+                                // The callback runs outside the surrounding try, so the failure is
+                                // reported here, after the stored content is loaded.
+                                SetupDataService();
+                                error.Invoke(exception.Message);
                             });
                     }
                     else
@@ -123,8 +124,8 @@ namespace JalraNix.Client.Core.Managers
 			    JalraNixTrace.Trace("ERROR while updating:  \n" + ex.Message + "\n\n");
 			    JalraNixTrace.Trace(ex.StackTrace + "\n\n");
                 JalraNixTrace.Trace("!!!!!!!!!!!!!!!!!!!!!!!");
-                // Errors are reported through progress, not error; success is still invoked
-                // afterwards with an empty string.
+                // Errors caught here are reported through progress, not error; success is still
+                // invoked afterwards with an empty string.
                 progress.Invoke(ex.Message);
             }
 
@@ -281,8 +282,8 @@ namespace JalraNix.Client.Core.Managers
 		}
 	
         /// <summary>
-        /// If the HEAD request does not finish within the timeout it is treated as unreachable,
-        /// although it is left running. Only status 200 counts as success.
+        /// If the HEAD request does not finish within the timeout it is aborted and treated as
+        /// unreachable. Only status 200 counts as success.
         /// </summary>
         private static bool IsHostReachable(Uri url, int timeoutSeconds = 5)
         {
@@ -292,9 +293,12 @@ namespace JalraNix.Client.Core.Managers
             {
                 var task = request.GetResponseAsync();
                 if (!Task.WaitAll(new[] { task }, TimeSpan.FromSeconds(timeoutSeconds)))
+                {
+                    request.Abort();
                     return false;
-                var result = task.Result;
-                return ((HttpWebResponse)result).StatusCode == HttpStatusCode.OK;
+                }
+                using (var result = task.Result)
+                    return ((HttpWebResponse)result).StatusCode == HttpStatusCode.OK;
             }
             catch (Exception)
             {

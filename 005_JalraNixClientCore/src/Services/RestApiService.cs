@@ -57,19 +57,28 @@ namespace JalraNix.Client.Core.Services
             var request = BuildUpdateRequest();
 
             JalraNixTrace.Trace("Making async request to: " + request.Url);
-            // Transport failures go straight to error. A server-reported error still reaches
-            // success, and an exception thrown while deserializing is not routed to error.
+            // Transport failures go straight to error; as in SearchAsync, a server-reported error
+            // and an exception thrown inside the callback are routed to error too.
             RestClient.MakeAsyncRequestFor<JsonResponse>(request,
                                                                resp =>
                                                                {
-                                                                   // The trace text names the Update endpoint, which is
-                                                                   // accurate for this call.
-                                                                   if (resp.Data.IsError)
+                                                                   try
                                                                    {
-                                                                       JalraNixTrace.Trace(
-                                                                           "Error in server Endpoint Update: " + resp.Data.ErrorMessage);
+                                                                       // The trace text names the Update endpoint, which is
+                                                                       // accurate for this call.
+                                                                       if (resp.Data.IsError)
+                                                                       {
+                                                                           JalraNixTrace.Trace(
+                                                                               "Error in server Endpoint Update: " + resp.Data.ErrorMessage);
+                                                                           error(new Exception(resp.Data.ErrorMessage));
+                                                                           return;
+                                                                       }
+                                                                       success(JsonConvert.DeserializeObject<UpdatePackage>(resp.Data.Data));
                                                                    }
-                                                                   success(JsonConvert.DeserializeObject<UpdatePackage>(resp.Data.Data));
+                                                                   catch (Exception ex)
+                                                                   {
+                                                                       error(ex);
+                                                                   }
                                                                }, error);
         }
 
@@ -98,7 +107,7 @@ namespace JalraNix.Client.Core.Services
             RestClient.MakeAsyncRequestFor<JsonResponse>(request,
                                                                resp =>
                                                                {
-                                                                   // Unlike the update call, every failure inside the
+                                                                   // As in the update call, every failure inside the
                                                                    // callback, server-reported or deserialization, is
                                                                    // routed to error, and success is called only with
                                                                    // parsed results.

@@ -14,10 +14,19 @@ namespace JalraNix.Client.Core.Utility
 
 		public static WebResponse GetResponseWithTimeout(this HttpWebRequest request, int millisecondsTimeout)
 		{
-			return AsyncToSyncWithTimeout(
-				request.BeginGetResponse,
-				request.EndGetResponse,
-				millisecondsTimeout);
+			try
+			{
+				return AsyncToSyncWithTimeout(
+					request.BeginGetResponse,
+					request.EndGetResponse,
+					millisecondsTimeout);
+			}
+			catch (WebException ex) when (ex.InnerException is TimeoutException)
+			{
+				// A request that timed out is aborted, so its connection is released.
+				request.Abort();
+				throw;
+			}
 		}
 
 		/// <summary>

@@ -232,16 +232,18 @@ namespace JalraNix.Client.Core.ViewModels
 	    {
 	        var question = (from MatrixQuestion c in Questions where c.Text.Equals(questionName) select c).First();
 
-	        // Only SelectedQuestionIds changes here, so SelectedQuestionNames raises no
-	        // CollectionChanged and HasNoResults is not recomputed.
+	        // Ids and the observable list are changed together, as for countries, so HasNoResults
+	        // is recomputed.
 	        bool isInSelectedQuestionList = SelectedQuestionIds.Contains(question.Id);
 	        if (isChecked && !isInSelectedQuestionList)
 	        {
 	            SelectedQuestionIds.Add(question.Id);
+	            SelectedQuestionNames.Add(question);
 	        }
             else if(!isChecked & isInSelectedQuestionList)
             {
                 SelectedQuestionIds.Remove(question.Id);
+                SelectedQuestionNames.Remove(question);
             }
 	    }
 

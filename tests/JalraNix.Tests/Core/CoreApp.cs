@@ -62,7 +62,7 @@ namespace JalraNix.Tests.Core
 			var shown = Shown.Count;
 			updates.CheckForUpdates();
 			Eventually(() => Shown.Count > shown);
-			Assert.Equal(typeof(MatrixViewModel), Shown.Last().ViewModelType);
+			Assert.Equal(Platform == OS.Droid ? typeof(MatrixViewModel) : typeof(PanoramaViewModel), Shown.Last().ViewModelType);
 			return messages;
 		}
 
@@ -118,7 +118,7 @@ namespace JalraNix.Tests.Core
 			lock (Events) Events.Add(string.Join(" ", category, action, label));
 		}
 
-		public OS Platform { get { return OS.Droid; } }
+		public OS Platform { get; set; } = OS.Droid;
 		public bool UseTabbedUI { get { return false; } }
 
 		/// <summary>The app's settings, with the content server's address on this test's port.</summary>

@@ -5,6 +5,7 @@ using System.Text;
 using System.Threading;
 using JalraNix.Client.Core.Entities;
 using JalraNix.Client.Core.Managers;
+using JalraNix.Client.Core.Services;
 using JalraNix.Shared;
 using Newtonsoft.Json;
 using Xunit;
@@ -68,6 +69,34 @@ namespace JalraNix.Tests.Core
 		}
 
 		[Fact]
+		public void AsynchronousCheck_ServerError_IsReportedAndStoredContentLoads()
+		{
+			_app.Platform = OS.WinPhone;
+			try
+			{
+				foreach (var status in new[] { 200, 500 })
+				{
+					var listener = Answer(status, new JsonResponse(null, "Update failed"));
+					try
+					{
+						File.Delete(Path.Combine(_app.Data, "style.css"));
+						Assert.Equal("Error communicating with update service.", _app.CheckForUpdates().Last());
+						Assert.True(File.Exists(Path.Combine(_app.Data, "style.css")));
+					}
+					finally
+					{
+						listener.Stop();
+					}
+				}
+			}
+			finally
+			{
+				_app.Platform = OS.Droid;
+				_app.Serve(CoreApp.Content);
+			}
+		}
+
+		[Fact]
 		public void UpdatePath_LeavingStorage_IsSkipped()
 		{
 			var package = new UpdatePackage
@@ -77,26 +106,7 @@ namespace JalraNix.Tests.Core
 				DeletedDirs = new string[0],
 				DeletedFiles = new string[0]
 			};
-			var reply = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new JsonResponse(JsonConvert.SerializeObject(package))));
-			_app.Serve(null);
-			var listener = new HttpListener();
-			listener.Prefixes.Add("http://localhost:" + _app.Port + "/");
-			listener.Start();
-			new Thread(() =>
-			{
-				while (listener.IsListening)
-				{
-					try
-					{
-						var context = listener.GetContext();
-						context.Response.OutputStream.Write(reply, 0, reply.Length);
-						context.Response.Close();
-					}
-					catch (HttpListenerException)
-					{
-					}
-				}
-			}) { IsBackground = true }.Start();
+			var listener = Answer(200, new JsonResponse(JsonConvert.SerializeObject(package)));
 			try
 			{
 				Assert.Contains("Documentation updated.", _app.CheckForUpdates());
@@ -109,6 +119,36 @@ namespace JalraNix.Tests.Core
 				listener.Stop();
 				_app.Serve(CoreApp.Content);
 			}
+		}
+
+		/// <summary>A server on the app's port: HEAD answers 200, every other request this status and response.</summary>
+		private HttpListener Answer(int status, JsonResponse response)
+		{
+			var reply = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(response));
+			_app.Serve(null);
+			var listener = new HttpListener();
+			listener.Prefixes.Add("http://localhost:" + _app.Port + "/");
+			listener.Start();
+			new Thread(() =>
+			{
+				while (listener.IsListening)
+				{
+					try
+					{
+						var context = listener.GetContext();
+						if (context.Request.HttpMethod != "HEAD")
+						{
+							context.Response.StatusCode = status;
+							context.Response.OutputStream.Write(reply, 0, reply.Length);
+						}
+						context.Response.Close();
+					}
+					catch (HttpListenerException)
+					{
+					}
+				}
+			}) { IsBackground = true }.Start();
+			return listener;
 		}
 	}
 }
