@@ -63,7 +63,7 @@ namespace JalraNix.Client.Droid.Base
 			mSherlock = ActionBarSherlock.Wrap (this);
 		}
 
-		static bool _CrashHandlerRegistered = false;
+		protected static bool _CrashHandlerRegistered = false;
 
 		protected int mLayoutResId;
 		private bool mIsRunning;
@@ -638,14 +638,15 @@ namespace JalraNix.Client.Droid.Base
 
 		public override void OnBackPressed()
 		{
-			// Pops the current page and shows the one below without pushing it again.
+			// Pops the current page and shows the one below without pushing it again; a page this
+			// activity has no fragment for is passed over, as if back were pressed once more.
 			if (_viewStack.Count > 1)
 			{
 				var model = _viewStack[_viewStack.Count - 2];
 				_viewStack.RemoveAt(_viewStack.Count - 1);
 				if(!Show(model, false))
 				{
-					throw new NotImplementedException("Only one main activity allowed at moment, it controls fragment views");
+					OnBackPressed();
 				}
 			}
 			else

@@ -37,7 +37,7 @@ namespace JalraNix.Client.Droid.Binding
         {
             get
             {
-                return typeof (ImageView);
+                return typeof (TextView);
             }
         }
     }

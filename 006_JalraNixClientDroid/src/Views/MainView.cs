@@ -41,14 +41,18 @@ namespace JalraNix.Client.Droid.Views
             HockeyApp.UpdateManager.Register (this, CurrentSettings.HockeyAppAndroidGuid);
             HockeyApp.TraceWriter.Initialize ();
 
+            // The handlers below are static, so they are added once, not again by a recreated
+            // activity.
+            if(_CrashHandlerRegistered)
+                return;
+            _CrashHandlerRegistered = true;
+
             // Marking the exception handled keeps the process alive after the trace is written, so
             // the app continues in whatever state the failure left.
             AndroidEnvironment.UnhandledExceptionRaiser += (sender, args) => {
                 HockeyApp.TraceWriter.WriteTrace(args.Exception);
                 args.Handled = true;
             };
-            // Each OnCreate adds these handlers again, so a recreated activity writes the same
-            // exception more than once.
             AppDomain.CurrentDomain.UnhandledException += (sender, args) => {
                 HockeyApp.TraceWriter.WriteTrace(args.ExceptionObject);
             };
@@ -60,9 +64,10 @@ namespace JalraNix.Client.Droid.Views
         protected override void OnResume()
         {
             base.OnResume();
-            // Registration repeats on every resume without the empty-identifier check that
+            // Registration repeats on every resume, with the empty-identifier check that
             // SetupHockeyApp applies.
-            HockeyApp.CrashManager.Register (this, CurrentSettings.HockeyAppAndroidGuid);
+            if(!string.IsNullOrWhiteSpace(CurrentSettings.HockeyAppAndroidGuid))
+                HockeyApp.CrashManager.Register (this, CurrentSettings.HockeyAppAndroidGuid);
             HockeyApp.Tracking.StartUsage (this);
         }
 

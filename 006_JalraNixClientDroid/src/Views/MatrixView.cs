@@ -48,8 +48,13 @@ namespace JalraNix.Client.Droid.Views
 
             TraceWriter.Initialize();
 
-            // These handlers are added on every OnCreate, so each time the activity is recreated
-            // another set is attached.
+            // These handlers are static, so they are attached once, not again each time the
+            // activity is recreated.
+            if (_CrashHandlerRegistered)
+            {
+                return;
+            }
+            _CrashHandlerRegistered = true;
             AndroidEnvironment.UnhandledExceptionRaiser += (sender, args) =>
             {
                 TraceWriter.WriteTrace(args.Exception);
@@ -71,7 +76,10 @@ namespace JalraNix.Client.Droid.Views
         protected override void OnResume()
         {
             base.OnResume();
-            CrashManager.Register(this, CurrentSettings.HockeyAppAndroidGuid);
+            if (string.IsNullOrWhiteSpace(CurrentSettings.HockeyAppAndroidGuid) == false)
+            {
+                CrashManager.Register(this, CurrentSettings.HockeyAppAndroidGuid);
+            }
             Tracking.StartUsage(this);
         }
 
