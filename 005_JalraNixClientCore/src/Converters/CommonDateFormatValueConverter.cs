@@ -8,8 +8,7 @@ namespace JalraNix.Client.Core.Converters
 	{
 		protected override string Convert(DateTime value, Type targetType, object parameter, CultureInfo culture)
 		{
-			var result = value.ToString("MMMM dd, yyyy");
-			return result;
+			return value.ToString("MMMM dd, yyyy");
 		}
 	}
 }

@@ -19,7 +19,7 @@ namespace JalraNix.Client.Core.Managers
     /// </summary>
     public static class DataManager
     {
-        private static readonly IDataService _me;
+        private static readonly IDataService _dataService;
 
         /// <summary>
         /// Resolved in the static constructor, so IDataService must be registered before any member
@@ -28,72 +28,72 @@ namespace JalraNix.Client.Core.Managers
         /// </summary>
         static DataManager()
         {
-            _me = Mvx.Resolve<IDataService>();
+            _dataService = Mvx.Resolve<IDataService>();
         }
 
         public static TeamSettings GetTeamSettings()
         {
-            return _me.GetTeamSettings();
+            return _dataService.GetTeamSettings();
         }
 
         public static List<Specialist> GetSpecialists()
         {
-            return _me.GetSpecialists().ToList();
+            return _dataService.GetSpecialists().ToList();
         }
 
         public static List<Country> GetSpecialistCountries()
         {
-            return _me.GetSpecialistCountries().ToList();
+            return _dataService.GetSpecialistCountries().ToList();
         }
 
         public static List<Specialty> GetSpecialistSpecialties()
         {
-            return _me.GetSpecialistSpecialties().ToList();
+            return _dataService.GetSpecialistSpecialties().ToList();
         }
 
         public static List<Country> GetMatrixCountries()
         {
-            return _me.GetMatrixCountries().ToList();
+            return _dataService.GetMatrixCountries().ToList();
         }
 
         public static List<MatrixSection> GetMatrixSections()
         {
-            return _me.GetMatrixSections().ToList();
+            return _dataService.GetMatrixSections().ToList();
         }
 
         public static List<MatrixQuestion> GetMatrixQuestions()
         {
-            return _me.GetMatrixQuestions().ToList();
+            return _dataService.GetMatrixQuestions().ToList();
         }
 
         public static List<MatrixResult> GetMatrixResults(List<int> countryIds, List<int> questionIds)
         {
-            return _me.GetMatrixResults(countryIds, questionIds).ToList();
+            return _dataService.GetMatrixResults(countryIds, questionIds).ToList();
         }
 
         public static List<Category> GetCategories()
         {
-            return _me.GetCategories().ToList();
+            return _dataService.GetCategories().ToList();
         }
 
         public static Category GetCategory(int id)
         {
-            return _me.GetCategory(id);
+            return _dataService.GetCategory(id);
         }
 
         public static List<Topic> GetTopics(int categoryId)
         {
-            return _me.GetTopics(categoryId).ToList();
+            return _dataService.GetTopics(categoryId).ToList();
         }
 
         public static Topic GetTopic(int id)
         {
-            return _me.GetTopic(id);
+            return _dataService.GetTopic(id);
         }
 
         public static List<Document> GetDocuments(int topicId)
         {
-            return _me.GetDocuments(topicId).ToList();
+            return _dataService.GetDocuments(topicId).ToList();
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace JalraNix.Client.Core.Managers
         /// </summary>
         public static Document GetDocument(int id)
         {
-            Document doc = _me.GetDocument(id);
+            Document doc = _dataService.GetDocument(id);
             doc.Markup = GetDocumentMarkup(doc.Id);
 
             return doc;
@@ -109,32 +109,32 @@ namespace JalraNix.Client.Core.Managers
 
         public static Document GetDocumentWithoutMarkup(int id)
         {
-            return _me.GetDocument(id);
+            return _dataService.GetDocument(id);
         }
 
         public static int GetDocumentTopicId(int id)
         {
-            return _me.GetDocument(id).TopicId;
+            return _dataService.GetDocument(id).TopicId;
         }
 
         public static List<Document> GetDateWiseDocuments(int categoryId)
         {
-            return _me.GetDateWiseDocuments(categoryId).ToList();
+            return _dataService.GetDateWiseDocuments(categoryId).ToList();
         }
 
         public static List<Document> GetLatestDocuments()
         {
-            return _me.GetLatestDocuments().ToList();
+            return _dataService.GetLatestDocuments().ToList();
         }
 
         public static List<Document> GetSearchDocuments(IEnumerable<int> ids)
         {
-            return _me.GetSearchDocuments(ids).ToList();
+            return _dataService.GetSearchDocuments(ids).ToList();
         }
 
         public static List<Document> GetTopicDocuments(int topicId)
         {
-            return _me.GetTopicDocuments(topicId).ToList();
+            return _dataService.GetTopicDocuments(topicId).ToList();
         }
 
         /// <summary>

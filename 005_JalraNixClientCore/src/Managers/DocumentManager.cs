@@ -132,7 +132,7 @@ namespace JalraNix.Client.Core.Managers
 
             foreach (Document doc in docs)
             {
-                var ints = new int[2];
+                int[] ints;
                 if (!dic.TryGetValue(doc.Id, out ints))
                 {
                     // Every id was added in the first loop, so this fallback to zeros is never

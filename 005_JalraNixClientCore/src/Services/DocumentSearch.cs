@@ -46,8 +46,7 @@ namespace JalraNix.Client.Core.Services
                 {
                     // On Windows Phone the async path is used, so the service resolved must be a
                     // RestApiService or the cast throws into the catch below.
-                    var service = ((RestApiService)_service);
-                    service.SearchAsync(_searchText, HandleResponse, exception => _error.Invoke(exception));
+                    ((RestApiService)_service).SearchAsync(_searchText, HandleResponse, exception => _error.Invoke(exception));
                 }
                 else
                 {

@@ -41,6 +41,6 @@ namespace JalraNix.Client.Core.Services
         IEnumerable<MatrixSection> GetMatrixSections();
         IEnumerable<Country> GetMatrixCountries();
         IEnumerable<MatrixQuestion> GetMatrixQuestions();
-        IEnumerable<MatrixResult> GetMatrixResults(List<int> countryIds, List<int> categoryIds);
+        IEnumerable<MatrixResult> GetMatrixResults(List<int> countryIds, List<int> questionIds);
     }
 }

@@ -211,7 +211,7 @@ namespace JalraNix.Client.Core.ViewModels
 	    {
 	        // Matches the exact name with ordinal comparison and takes the first hit; a name not
 	        // in Countries throws InvalidOperationException.
-	        var country = (from CountryListItem c in Countries where c.Name.Equals(ctName) select c).First();
+	        var country = (from c in Countries where c.Name.Equals(ctName) select c).First();
 
             // Ids and the observable list are changed together so the selected count and
             // HasNoResults stay in step.
@@ -230,7 +230,7 @@ namespace JalraNix.Client.Core.ViewModels
 
 	    public void UpdateSelectedQuestion(string questionName, bool isChecked)
 	    {
-	        var question = (from MatrixQuestion c in Questions where c.Text.Equals(questionName) select c).First();
+	        var question = (from c in Questions where c.Text.Equals(questionName) select c).First();
 
 	        // Ids and the observable list are changed together, as for countries, so HasNoResults
 	        // is recomputed.

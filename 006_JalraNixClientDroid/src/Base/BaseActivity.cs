@@ -261,18 +261,18 @@ namespace JalraNix.Client.Droid.Base
 		{            
 			_upMenuItem = menu.Add("Previous");
 			_upMenuItem.SetIcon (Resource.Drawable.ic_keyboard_arrow_up_black_48dp);
-			// Previous and Next are always shown; Share and Search use 10, which combines the
-			// if-room and collapse-action-view flags.
-			_upMenuItem.SetShowAsAction (2); //<-- (int)ShowAsAction.Always
+			// Previous and Next are always shown; Share and Search are shown if there is room and
+			// collapse their action view.
+			_upMenuItem.SetShowAsAction ((int)ShowAsAction.Always);
 			_downMenuItem = menu.Add("Next");
 			_downMenuItem.SetIcon (Resource.Drawable.ic_keyboard_arrow_down_black_48dp);
-			_downMenuItem.SetShowAsAction (2);
+			_downMenuItem.SetShowAsAction ((int)ShowAsAction.Always);
 			_shareMenu = menu.Add ("Share");
 			_shareMenu.SetIcon(Resource.Drawable.ic_share_black_48dp);
-			_shareMenu.SetShowAsAction (10);
+			_shareMenu.SetShowAsAction ((int)(ShowAsAction.IfRoom | ShowAsAction.CollapseActionView));
 			_searchMenu = menu.Add ("Search");
 			_searchMenu.SetIcon(Resource.Drawable.ic_search_black_48dp);
-			_searchMenu.SetShowAsAction (10);
+			_searchMenu.SetShowAsAction ((int)(ShowAsAction.IfRoom | ShowAsAction.CollapseActionView));
 
 			// Item visibility depends on the current view model, so it is set once the items
 			// exist.

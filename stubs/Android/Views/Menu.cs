@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android's Android.Views.IMenu, IMenuItem, Keycode and KeyEvent, and
+// Stand-in for Mono.Android's Android.Views.IMenu, IMenuItem, ShowAsAction, Keycode and KeyEvent, and
 // Android.Views.InputMethods.InputMethodManager (hiding the keyboard is recorded by Android.Host.Device).
 using Android.Runtime;
 
@@ -18,6 +18,14 @@ namespace Android.Views
 		bool IsVisible { get; }
 		View ActionView { get; }
 		bool IsActionViewExpanded { get; }
+	}
+
+	[System.Flags]
+	public enum ShowAsAction
+	{
+		IfRoom = 1,
+		Always = 2,
+		CollapseActionView = 8,
 	}
 
 	public enum Keycode
