@@ -3,13 +3,13 @@ using Xunit;
 
 namespace JalraNix.Tests.Droid
 {
-	/// <summary>Each job as a new user does it, from the README's start on the bundled content.</summary>
+	/// <summary>Each task as a new user does it on the phone, from the README's start on the bundled content.</summary>
 	[Collection("Phone")]
-	public class JobTests
+	public class PhoneTests
 	{
 		private readonly PhoneServer _server;
 
-		public JobTests(PhoneServer server)
+		public PhoneTests(PhoneServer server)
 		{
 			_server = server;
 		}
