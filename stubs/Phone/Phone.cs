@@ -65,7 +65,7 @@ namespace JalraNix.Phone
 		{
 			for (var dir = new DirectoryInfo(from); dir != null; dir = dir.Parent)
 			{
-				var candidate = Path.Combine(dir.FullName, "006_JalraNixClientDroid");
+				var candidate = Path.Combine(dir.FullName, "JalraNix.Client.Droid");
 				if (Directory.Exists(candidate))
 					return candidate;
 			}

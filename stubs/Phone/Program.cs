@@ -27,7 +27,7 @@ namespace JalraNix.Phone
 			app = app ?? Phone.FindAppFolder(Directory.GetCurrentDirectory());
 			if (app == null)
 			{
-				Console.Error.WriteLine("006_JalraNixClientDroid not found; give --app");
+				Console.Error.WriteLine("JalraNix.Client.Droid not found; give --app");
 				return 2;
 			}
 			var phone = Phone.Start(app, data, fresh);

@@ -25,7 +25,7 @@ namespace JalraNix.Tests.Core
 	public sealed class CoreApp : IMvxViewDispatcher, IMvxMainThreadDispatcher, IAnalyticsService, IPlatformService, IResourceLoaderService, IDisposable
 	{
 		public static readonly string Repo = FindRepo();
-		public static readonly string Content = Path.Combine(Repo, "006_JalraNixClientDroid", "Assets", "Content");
+		public static readonly string Content = Path.Combine(Repo, "JalraNix.Client.Droid", "Assets", "Content");
 		public static readonly string NewerContent = Path.Combine(Repo, "stubs", "ContentServer", "content-v2");
 
 		public readonly string Data = Path.Combine(Path.GetTempPath(), "jalranix-core-" + Guid.NewGuid().ToString("N"), "files");
@@ -38,7 +38,7 @@ namespace JalraNix.Tests.Core
 		public CoreApp()
 		{
 			MvxStandInHost.DataFolder = Data;
-			MvxStandInHost.AssetsFolder = Path.Combine(Repo, "006_JalraNixClientDroid", "Assets");
+			MvxStandInHost.AssetsFolder = Path.Combine(Repo, "JalraNix.Client.Droid", "Assets");
 			Serve(Content);
 			Mvx.RegisterSingleton<IResourceLoaderService>(this);
 			Mvx.RegisterSingleton<IPlatformService>(this);
@@ -144,7 +144,7 @@ namespace JalraNix.Tests.Core
 		private static string FindRepo()
 		{
 			var dir = new DirectoryInfo(AppContext.BaseDirectory);
-			while (!Directory.Exists(Path.Combine(dir.FullName, "005_JalraNixClientCore")))
+			while (!Directory.Exists(Path.Combine(dir.FullName, "JalraNix.Client.Core")))
 				dir = dir.Parent;
 			return dir.FullName;
 		}

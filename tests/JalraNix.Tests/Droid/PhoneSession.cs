@@ -27,7 +27,7 @@ namespace JalraNix.Tests.Droid
 				RedirectStandardOutput = true,
 				UseShellExecute = false
 			};
-			foreach (var arg in new[] { phone, "--app", Path.Combine(CoreApp.Repo, "006_JalraNixClientDroid"), "--data", data, "--fresh" })
+			foreach (var arg in new[] { phone, "--app", Path.Combine(CoreApp.Repo, "JalraNix.Client.Droid"), "--data", data, "--fresh" })
 				start.ArgumentList.Add(arg);
 			_process = Process.Start(start);
 			Screen = Read();
